@@ -348,6 +348,9 @@ namespace BARCODELib
 		public virtual extern int Delete([In] int IgnoreRefIntgr);
 		[DispId(6)]
 		public virtual extern void Refresh();
+		[DispId(7)]
+		public virtual extern string Name
+		{ [return: MarshalAs(UnmanagedType.BStr)] get; [param: In, MarshalAs(UnmanagedType.BStr)] set; }
 		[DispId(9)]
 		public virtual extern double GetPrice([In, MarshalAs(UnmanagedType.BStr)] string theBarCode);
 		[DispId(10)]

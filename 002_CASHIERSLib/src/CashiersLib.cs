@@ -1,6 +1,6 @@
 namespace CASHIERSLib
 {
-    public enum __MIDL___MIDL_itf_Cashiers_0000_0001
+    public enum FlowControlChoice
     {
         XonXoff = 1,
         Hardware = 2,

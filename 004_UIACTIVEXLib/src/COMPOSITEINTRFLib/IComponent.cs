@@ -6,7 +6,6 @@ namespace COMPOSITEINTRFLib
 {
     [Guid("0B5AEC62-C1D5-11D3-97D5-0000E847A92C")]
     [ComImport]
-    [TypeIdentifier]
     public interface IComponent
     {
         [DispId(1)]

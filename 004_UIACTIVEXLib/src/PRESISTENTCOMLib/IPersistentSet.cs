@@ -6,7 +6,6 @@ namespace PRESISTENTCOMLib
 {
     [Guid("93355BF3-5016-4818-B651-85D3E674D934")]
     [ComImport]
-    [TypeIdentifier]
     public interface IPersistentSet
     {
         [DispId(7)]

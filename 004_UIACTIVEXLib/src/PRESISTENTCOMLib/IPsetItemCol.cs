@@ -6,7 +6,6 @@ namespace PRESISTENTCOMLib
 {
     [Guid("BE60F9C3-26C3-4E41-95CD-8811CDC7A9DD")]
     [ComImport]
-    [TypeIdentifier]
     public interface IPsetItemCol
     {
         [DispId(1)]

@@ -6,7 +6,6 @@ namespace PRESISTENTCOMLib
 {
     [Guid("A261A19F-E81B-4915-A1AE-9DBFCC7576AB")]
     [ComImport]
-    [TypeIdentifier]
     public interface ISharePersistObj
     {
         [DispId(3)]

@@ -6,7 +6,6 @@ namespace UIACTIVEXLib
 {
     [Guid("092A3F66-A3D1-4E18-A285-E54CDE861BCA")]
     [ComImport]
-    [TypeIdentifier]
     public interface IMenuCommand
     {
         int CommandType { [DispId(9)] get; [DispId(9)] [param: In] set; }

@@ -6,7 +6,6 @@ namespace UIACTIVEXLib
 {
     [Guid("86D97107-6AF2-4934-AC79-8A048B278395")]
     [ComImport]
-    [TypeIdentifier]
     public interface IMenuCommandView
     {
         Guid TheViewGuid { [DispId(3)] get; [DispId(3)] [param: In] set; }

@@ -6,7 +6,6 @@ namespace UIACTIVEXLib
 {
     [Guid("F55320D8-89D4-4F65-B55A-7EABC7B19760")]
     [ComImport]
-    [TypeIdentifier]
     public interface INewCommand
     {
         [DispId(3)]

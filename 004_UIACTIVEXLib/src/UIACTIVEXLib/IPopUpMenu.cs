@@ -6,7 +6,6 @@ namespace UIACTIVEXLib
 {
     [Guid("9EBD8C43-C1B5-4D78-9F11-69D81CFA178C")]
     [ComImport]
-    [TypeIdentifier]
     public interface IPopUpMenu
     {
         [DispId(1)]
