@@ -8,6 +8,9 @@ namespace PRESISTENTCOMLib
     [ComImport]
     public interface IPersistentSet
     {
+        [DispId(5)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPsetItemCol GetPsetItemCol();
         [DispId(7)]
         [return: MarshalAs(UnmanagedType.Interface)]
         IPsetItemCol StrSeek([In, MarshalAs(UnmanagedType.BStr)] string pQuery);
