@@ -2,7 +2,8 @@ using System;
 using System.Runtime.InteropServices;
 using System.Collections.Generic;
 using System.Linq;
-using Excel;
+using Excel = ExcelDataReader;
+using ExcelDataReader;
 using System.IO;
 using Microsoft.Win32;
 
