@@ -25,14 +25,16 @@ namespace ImportOrderItems
                 while (excelReader.Read())
                 {
                     Func<string, string> cell = field => Cell(excelReader, columns, field);
+                    var code = cell("code");
+                    var barcode = cell("Barcode");
                     var vat = CreateOrGetVatCategory(cell("Vat"));
-                    var product = FindProduct(Sale.GetRootCategory() as COMPOSITEINTRFLib.IComponent, cell("code"), cell("Barcode"));
+                    var product = FindProduct(Sale.GetRootCategory() as COMPOSITEINTRFLib.IComponent, code, barcode);
                     if (product == null)
                     {
                         product = new ORDERSERVERLib.SaleProductClass();
                         (product as PRESISTENTCOMLib.ISharePersistObj).Name = cell("Description");
-                        product.Code = cell("code");
-                        product.Barcode = cell("Barcode");
+                        product.Code = code;
+                        product.Barcode = barcode;
                         product.VatCategory = vat;
                         (product as PRESISTENTCOMLib.ISharePersistObj).Update();
                         var type = Sale.GetRootCategory() is RESTAURANTLib.RSaleProdCategoryClass ? "r" : "";
