@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using ImportOrderItems;
 using Microsoft.Win32;
 using ORDERSERVERLib;
@@ -44,7 +46,19 @@ namespace Tests
         [Fact]
         public void RowsBecomeOrderItemsThatShareOneNewProductUnitAndVatCategory()
         {
-            var items = ((object[])Importer(File).ImportExcelData(7)).Cast<OrderItemClass>().ToList();
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            List<OrderItemClass> items;
+            try
+            {
+                items = ((object[])Importer(File).ImportExcelData(7)).Cast<OrderItemClass>().ToList();
+                // The import leaves the host's culture as it found it.
+                Assert.Equal("de-DE", Thread.CurrentThread.CurrentCulture.Name);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
 
             Assert.Equal(3, items.Count);
             var first = items[0];
@@ -111,10 +125,12 @@ namespace Tests
             Assert.Equal(new[] { "code", "Quantity" }, reloaded.OrderItemMapping.Keys);
         }
 
-        [Fact]
-        public void ExcelMappingKeysTheTrimmedLowerCasedHeaders()
+        [Theory]
+        [InlineData("order-items.xlsx")]
+        [InlineData("order-items.xls")]
+        public void ExcelMappingKeysTheTrimmedLowerCasedHeaders(string workbook)
         {
-            var columns = Importer(File).ExcelMapping();
+            var columns = Importer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, workbook)).ExcelMapping();
 
             Assert.Equal(11, columns.Count);
             Assert.Equal(0, columns["item code"]);

@@ -59,6 +59,7 @@ namespace ImportOrderItems
             finally
             {
                 excelReader.Close();
+                System.Threading.Thread.CurrentThread.CurrentCulture = _Culture;
             }
             return items.ToArray();
         }

@@ -24,6 +24,7 @@ namespace ImportOrderItems
     {
         Dictionary<string, string> _OrderItemMapping;
         UNITMEASURELib.IUnit _DefaultCurrency;
+        System.Globalization.CultureInfo _Culture;
 
         private Excel.IExcelDataReader GetExcelReader(string fileName, Excel.IExcelDataReader excelReader)
         {
@@ -34,6 +35,7 @@ namespace ImportOrderItems
             }
             catch (Exception)
             {
+                stream.Close();
                 stream = null;
                 stream = File.Open(fileName, FileMode.Open, FileAccess.Read);
 
@@ -42,8 +44,8 @@ namespace ImportOrderItems
             excelReader.AsDataSet();
             var f = excelReader.FieldCount;
             var dep = excelReader.Depth;
-            var con = System.Threading.Thread.CurrentThread.CurrentCulture;
-            // SetCulture
+            _Culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            // SetCulture while the workbook is read; the caller puts _Culture back when it closes the reader
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-us");
 
             return excelReader;
@@ -71,6 +73,7 @@ namespace ImportOrderItems
 
             if (!excelReader.IsClosed)
                 excelReader.Close();
+            System.Threading.Thread.CurrentThread.CurrentCulture = _Culture;
             return maping;
         }
 
@@ -318,10 +321,14 @@ namespace ImportOrderItems
         {
 
             PRESISTENTCOMLib.DBmanipulator db_oDbManipulator = new PRESISTENTCOMLib.DBmanipulatorClass();
-            string dbCommDir = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\ZaldavexSoftware\Commerce\MachineDatabase").GetValue("COMMERCE") as string;
+            var machineKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\ZaldavexSoftware\Commerce\MachineDatabase");
+            string dbCommDir = machineKey.GetValue("COMMERCE") as string;
+            machineKey.Close();
             db_oDbManipulator.SetDbPath("salesappreg", dbCommDir, "", "", "ACCESS");
             db_oDbManipulator.ApplicationName = "Commerce";
-            var dfile = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\ZaldavexSoftware\Commerce\Database").GetValue("COMMERCE") as string;
+            var databaseKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\ZaldavexSoftware\Commerce\Database");
+            var dfile = databaseKey.GetValue("COMMERCE") as string;
+            databaseKey.Close();
             var dbName = dfile.Substring(dfile.LastIndexOf(@"\") + 1);
 
             var key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\ZaldavexSoftware\Commerce\Database");
@@ -333,6 +340,7 @@ namespace ImportOrderItems
             }
             catch (Exception)
             { }
+            key.Close();
 
             string pass = "";
             if (withPass == 1)
