@@ -57,9 +57,11 @@ namespace MenuRegistration
         private void InitializeCommerce()
         {
             PRESISTENTCOMLib.DBmanipulator dBmanipulatorClass = new DBmanipulator();
-            // If the key is absent, OpenSubKey returns null and this line throws; a non-string
+            // If the key is absent, OpenSubKey returns null and the next line throws; a non-string
             // value becomes null through the as cast.
-            string database = Registry.CurrentUser.OpenSubKey(@"Software\ValneLio\Commerce\MachineDatabase").GetValue("COMMERCE") as string;
+            var machineKey = Registry.CurrentUser.OpenSubKey(@"Software\ValneLio\Commerce\MachineDatabase");
+            string database = machineKey.GetValue("COMMERCE") as string;
+            machineKey.Close();
 
             dBmanipulatorClass.SetDbPath(
                 "menudata",
@@ -68,8 +70,10 @@ namespace MenuRegistration
 
             dBmanipulatorClass.ApplicationName = "Commerce";
 
-            Registry.CurrentUser.OpenSubKey(@"Software\ValneLio\Commerce\Database").GetValue("COMMERCE");
-            Registry.CurrentUser.OpenSubKey(@"Software\ValneLio\Commerce\Database");
+            var databaseKey = Registry.CurrentUser.OpenSubKey(@"Software\ValneLio\Commerce\Database");
+            databaseKey.GetValue("COMMERCE");
+            databaseKey.Close();
+            Registry.CurrentUser.OpenSubKey(@"Software\ValneLio\Commerce\Database").Close();
         }
     }
 }

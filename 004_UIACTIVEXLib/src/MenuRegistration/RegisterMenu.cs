@@ -66,6 +66,7 @@ namespace MenuRegistration
                             int.TryParse(popMenu.GetAttribute("MenuPosition"), out position);
                             (pMenu as IPopUpMenu).MenuPosition = position;
                         }
+                        (pMenu as ISharePersistObj).Update();
                     }
 
                     var subMenus = popMenu.SelectSingleNode("Menus") as XmlElement;
@@ -93,7 +94,10 @@ namespace MenuRegistration
                     Type mType = Type.GetTypeFromProgID(subMenuElement.GetAttribute("MenuIDFromType"));
                     menutype = mType.GUID.ToString();
                 }
-                catch (Exception) { }
+                catch (Exception)
+                {
+                    return;
+                }
             }
             menutype = menutype.Replace("{", "").Replace("}", "").ToLower();
 
@@ -220,7 +224,9 @@ namespace MenuRegistration
                     (submenu as ISharePersistObj).Update();
                 }
                 catch (Exception)
-                { }
+                {
+                    throw;
+                }
             }
         }
 
