@@ -270,8 +270,22 @@ namespace BARCODELib
 			this.m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)RCWObject;
 		}
 
+		/// <summary>
+		/// Disconnects every sink still advised and releases the connection point.
+		/// </summary>
 		public void Dispose()
 		{
+			lock (this)
+			{
+				if (m_ConnectionPoint != null)
+				{
+					foreach (IDBarcodeClient_SinkHelper tmpSink in m_aEventSinkHelpers)
+						m_ConnectionPoint.Unadvise(tmpSink.m_dwCookie);
+					Marshal.ReleaseComObject(m_ConnectionPoint);
+					m_ConnectionPoint = null;
+					m_aEventSinkHelpers = null;
+				}
+			}
 			GC.SuppressFinalize(this);
 		}
 
