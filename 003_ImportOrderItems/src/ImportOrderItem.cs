@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Collections.Generic;
 using System.Linq;
-using Excel = ExcelDataReader;
 using ExcelDataReader;
 using System.IO;
 using Microsoft.Win32;
@@ -26,24 +25,21 @@ namespace ImportOrderItems
         UNITMEASURELib.IUnit _DefaultCurrency;
         System.Globalization.CultureInfo _Culture;
 
-        private Excel.IExcelDataReader GetExcelReader(string fileName, Excel.IExcelDataReader excelReader)
+        private IExcelDataReader GetExcelReader(string fileName, IExcelDataReader excelReader)
         {
             FileStream stream = File.Open(fileName, FileMode.Open, FileAccess.Read);
             try
             {
-                excelReader = Excel.ExcelReaderFactory.CreateOpenXmlReader(stream);
+                excelReader = ExcelReaderFactory.CreateOpenXmlReader(stream);
             }
             catch (Exception)
             {
                 stream.Close();
-                stream = null;
                 stream = File.Open(fileName, FileMode.Open, FileAccess.Read);
 
-                excelReader = Excel.ExcelReaderFactory.CreateBinaryReader(stream);
+                excelReader = ExcelReaderFactory.CreateBinaryReader(stream);
             }
             excelReader.AsDataSet();
-            var f = excelReader.FieldCount;
-            var dep = excelReader.Depth;
             _Culture = System.Threading.Thread.CurrentThread.CurrentCulture;
             // SetCulture while the workbook is read; the caller puts _Culture back when it closes the reader
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-us");
@@ -54,8 +50,8 @@ namespace ImportOrderItems
         public Dictionary<string, int> ExcelMapping()
         {
             var fileName = DefaultFile;
-            Dictionary<string, int> maping = new Dictionary<string, int>();
-            Excel.IExcelDataReader excelReader = null;
+            Dictionary<string, int> mapping = new Dictionary<string, int>();
+            IExcelDataReader excelReader = null;
             excelReader = GetExcelReader(fileName, excelReader);
             int row = 0;
             while (excelReader.Read())
@@ -64,9 +60,9 @@ namespace ImportOrderItems
                     break;
                 for (int col = 0; col != excelReader.FieldCount; col++)
                 {
-                    var tmp = excelReader[col] as string;
-                    if (tmp != null && !String.IsNullOrEmpty(tmp))
-                        maping[excelReader[col].ToString().Trim().ToLower()] = col;
+                    var header = excelReader[col] as string;
+                    if (!String.IsNullOrEmpty(header))
+                        mapping[header.Trim().ToLower()] = col;
                 }
                 row++;
             }
@@ -74,15 +70,13 @@ namespace ImportOrderItems
             if (!excelReader.IsClosed)
                 excelReader.Close();
             System.Threading.Thread.CurrentThread.CurrentCulture = _Culture;
-            return maping;
+            return mapping;
         }
 
         public int ArrangeOrderItemMapping()
         {
-            var map = OrderItemMapping.Where(vk => !String.IsNullOrEmpty(vk.Value)).ToDictionary(vk => vk.Key, vk => vk.Value);
-            OrderItemMapping = map;
-            var count = OrderItemMapping.Count;
-            return count;
+            OrderItemMapping = OrderItemMapping.Where(vk => !String.IsNullOrEmpty(vk.Value)).ToDictionary(vk => vk.Key, vk => vk.Value);
+            return OrderItemMapping.Count;
         }
         private ORDERSERVERLib.SalesDepartment Sale = new ORDERSERVERLib.SalesDepartmentClass();
 
@@ -185,7 +179,7 @@ namespace ImportOrderItems
                 var vatTmp = vatsCol.Item(i) as ORDERSERVERLib.VatCategory;
                 if (vatTmp.VatPerc == ToDouble(vat))
                 {
-                    vatCategory = (ORDERSERVERLib.VatCategory)vatsCol.Item(i);
+                    vatCategory = vatTmp;
                     found = true;
                     break;
                 }
@@ -212,8 +206,6 @@ namespace ImportOrderItems
                     var c = sub.Count();
                     for (int i = 0; i < c; i++)
                     {
-                        _DefaultCurrency = sub.Item(i + 1) as UNITMEASURELib.IUnit;
-                        var df = (sub.Item(i + 1) as UNITMEASURELib.IUnit).DefaultUnitType;
                         _DefaultCurrency = sub.Item(i + 1) as UNITMEASURELib.IUnit;
                         break;
                     }
@@ -245,8 +237,8 @@ namespace ImportOrderItems
                 unitTmp.DefaultUnitType = 1;
                 unitTmp.ReferTo = 1;
                 var nwUnitDialog = new UnitMeasureUILib.NewUnitdClass();
-                int re = (nwUnitDialog as UIACTIVEXLib.IDialog).ViewModal(unitTmp);
-                if (re == 2)
+                int result = (nwUnitDialog as UIACTIVEXLib.IDialog).ViewModal(unitTmp);
+                if (result == 2)
                 {
                     unitTmp.DecPoints = 0;
                 }
@@ -272,15 +264,15 @@ namespace ImportOrderItems
 
         int ToInt(string str)
         {
-            int vat = 0;
-            int.TryParse(str, out vat);
-            return vat;
+            int value = 0;
+            int.TryParse(str, out value);
+            return value;
         }
         double ToDouble(string str)
         {
-            double vat = 0;
-            double.TryParse(str, out vat);
-            return vat;
+            double value = 0;
+            double.TryParse(str, out value);
+            return value;
         }
 
         public string DefaultFile
@@ -292,9 +284,7 @@ namespace ImportOrderItems
                     var key = Registry.CurrentUser.OpenSubKey(@"Software\ZaldavexSoftware\Commerce\Settings", true);
                     if (key != null)
                     {
-                        var df = key.GetValue("DefaultFileToImportInvoice");
-                        var str = df as string;
-                        _DefaultFile = str;
+                        _DefaultFile = key.GetValue("DefaultFileToImportInvoice") as string;
                         key.Close();
                     }
                 }
@@ -320,12 +310,12 @@ namespace ImportOrderItems
         private string InitializeCommerce()
         {
 
-            PRESISTENTCOMLib.DBmanipulator db_oDbManipulator = new PRESISTENTCOMLib.DBmanipulatorClass();
+            PRESISTENTCOMLib.DBmanipulator dbManipulator = new PRESISTENTCOMLib.DBmanipulatorClass();
             var machineKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\ZaldavexSoftware\Commerce\MachineDatabase");
             string dbCommDir = machineKey.GetValue("COMMERCE") as string;
             machineKey.Close();
-            db_oDbManipulator.SetDbPath("salesappreg", dbCommDir, "", "", "ACCESS");
-            db_oDbManipulator.ApplicationName = "Commerce";
+            dbManipulator.SetDbPath("salesappreg", dbCommDir, "", "", "ACCESS");
+            dbManipulator.ApplicationName = "Commerce";
             var databaseKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\ZaldavexSoftware\Commerce\Database");
             var dfile = databaseKey.GetValue("COMMERCE") as string;
             databaseKey.Close();
@@ -348,8 +338,8 @@ namespace ImportOrderItems
             else
                 pass = String.Empty;
 
-            db_oDbManipulator.SetDbPath("OrderServer", dfile, "", pass, "MSSQL");
-            db_oDbManipulator.SetDbPath("SecurityData", dfile, "", pass, "MSSQL");
+            dbManipulator.SetDbPath("OrderServer", dfile, "", pass, "MSSQL");
+            dbManipulator.SetDbPath("SecurityData", dfile, "", pass, "MSSQL");
 
 
             try

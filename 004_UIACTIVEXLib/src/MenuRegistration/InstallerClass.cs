@@ -56,19 +56,19 @@ namespace MenuRegistration
 
         private void InitializeCommerce()
         {
-            PRESISTENTCOMLib.DBmanipulator dBmanipulatorClass = new DBmanipulator();
+            PRESISTENTCOMLib.DBmanipulator dbManipulator = new DBmanipulator();
             // If the key is absent, OpenSubKey returns null and the next line throws; a non-string
             // value becomes null through the as cast.
             var machineKey = Registry.CurrentUser.OpenSubKey(@"Software\ValneLio\Commerce\MachineDatabase");
             string database = machineKey.GetValue("COMMERCE") as string;
             machineKey.Close();
 
-            dBmanipulatorClass.SetDbPath(
+            dbManipulator.SetDbPath(
                 "menudata",
                 database,
                 "", "", "ACCESS");
 
-            dBmanipulatorClass.ApplicationName = "Commerce";
+            dbManipulator.ApplicationName = "Commerce";
 
             var databaseKey = Registry.CurrentUser.OpenSubKey(@"Software\ValneLio\Commerce\Database");
             databaseKey.GetValue("COMMERCE");
