@@ -74,8 +74,7 @@ namespace MenuRegistration
                     {
                         foreach (XmlElement subMenu in subMenus.ChildNodes)
                         {
-                            var popMenuObj = pMenu;
-                            WriteSubMenu(popMenuObj, subMenu);
+                            WriteSubMenu(pMenu, subMenu);
                             System.Threading.Thread.Sleep(1000);
                         }
                     }
@@ -110,11 +109,8 @@ namespace MenuRegistration
             for (int i = 0; i != col.Count(); i++)
             {
                 submenu = col.Item(i + 1) as IComponent;
-                var subMenuName = (submenu as ISharePersistObj).Name;
                 if (submenu is IMenuCommand)
                 {
-                    var id = (submenu as IMenuCommand).CommandID.ToString().ToLower();
-
                     if ((submenu as IMenuCommand).CommandID.ToString().ToLower() == menutype.ToLower())
                     {
                         break;
@@ -137,7 +133,6 @@ namespace MenuRegistration
                 submenu = Activator.CreateInstance(Type.GetTypeFromProgID(subMenuElement.GetAttribute("MenuTypeProgID"))) as IComponent;
                 menu.Add(submenu);
             }
-            var menuName = (submenu as ISharePersistObj).Name;
             //菜单GUID
             var menuDesignType = GetMenuClassGuid(submenu);
 
@@ -176,8 +171,7 @@ namespace MenuRegistration
                 {
                     foreach (XmlElement submenu2 in subMenus.ChildNodes)
                     {
-                        var mobj = (submenu as PopUpMenu);
-                        WriteSubMenu(mobj, submenu2);
+                        WriteSubMenu(submenu as PopUpMenu, submenu2);
                         System.Threading.Thread.Sleep(1000);
                     }
                 }
@@ -213,8 +207,7 @@ namespace MenuRegistration
                     }
                     if (submenu is INewCommand)
                     {
-                        Guid DialogInfo = Guid.Empty;
-                        DialogInfo = new Guid(subMenuElement.GetAttribute("MenuViewGuid"));
+                        Guid DialogInfo = new Guid(subMenuElement.GetAttribute("MenuViewGuid"));
                         (submenu as INewCommand).SetNewCommandInfo(
                             DialogInfo,
                             Type.GetTypeFromProgID(subMenuElement.GetAttribute("NewObjectTypeFactoryProgID")).GUID,
