@@ -186,15 +186,13 @@ namespace BARCODELib
 		private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
 
 		/// <summary>
-		/// Looks up the connection point identified by tmpguid. If FindConnectionPoint throws,
+		/// Looks up the connection point of IDBarcodeClient. If FindConnectionPoint throws,
 		/// m_ConnectionPoint stays null and the next add_EventBarCode calls Init again.
 		/// </summary>
 		private void Init()
 		{
 			System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp;
-			Guid tmpguid = new Guid(new byte[] {
-					0xc, 0x8d, 0x19, 0xdf, 0x1f, 0x50, 0xa7, 0x47, 0x87, 0x77, 0x63, 0x2e, 0x35, 0xc1, 0xa1, 0xa2
-				});
+			Guid tmpguid = typeof(IDBarcodeClient).GUID;
 			m_ConnectionPointContainer.FindConnectionPoint(ref tmpguid, out tmp);
 			this.m_ConnectionPoint = tmp;
 			// A new list replaces the one set to null after the last handler was removed.
