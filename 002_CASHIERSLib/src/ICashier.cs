@@ -5,8 +5,7 @@ namespace CASHIERSLib
 {
     [ComImport]
     [Guid("F06146E0-13FE-44FD-A4D4-A5633DDEB819")]
-    [TypeLibType(((short)(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable
-        )))]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface ICashier
     {
         [DispId(1)]
@@ -91,8 +90,7 @@ namespace CASHIERSLib
 
     [ComImport]
     [Guid("98C81D94-6553-420E-9FE6-C52B90BDF7B9")]
-    [TypeLibType(((short)(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable
-        )))]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IRestFPU : ICashier
     {
     }

@@ -5,8 +5,7 @@ namespace CASHIERSLib
 {
     [ComImport]
     [Guid("13940A18-86E6-4F3A-A30A-1F3B6792603A")]
-    [TypeLibType(((short)(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable
-        )))]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface ICashierCfg
     {
         [DispId(2)]

@@ -5,8 +5,7 @@ namespace CASHIERSLib
 {
     [ComImport]
     [Guid("69D4E430-7238-4D7F-BEAC-B27208280093")]
-    [TypeLibType(((short)(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable
-        )))]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface ICashierInform
     {
         [DispId(1)]

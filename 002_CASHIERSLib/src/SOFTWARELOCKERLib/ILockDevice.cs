@@ -5,8 +5,7 @@ namespace SOFTWARELOCKERLib
 {
     [ComImport]
     [Guid("5FDF8C71-A5F0-4356-9F7C-5BF558C17B52")]
-    [TypeLibType(((short)(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable
-        )))]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface ILockDevice
     {
         [DispId(1)]
