@@ -15,8 +15,7 @@ namespace ImportOrderItems
             InitializeCommerce();
             ArrangeOrderItemMapping();
             var columns = ExcelMapping();
-            IExcelDataReader excelReader = null;
-            excelReader = GetExcelReader(DefaultFile, excelReader);
+            var excelReader = GetExcelReader(DefaultFile, null);
             var items = new List<object>();
             try
             {
