@@ -179,47 +179,40 @@ namespace MenuRegistration
             //命令菜单
             if (submenu is IMenuCommand)
             {
-                try
+                //菜单位置
+                int position = 0;
+                int.TryParse(subMenuElement.GetAttribute("MenuPosition"), out position);
+                (submenu as IMenuCommand).MenuPosition = position;
+                (submenu as ISharePersistObj).Name = subMenuElement.GetAttribute("Name");
+                int resourceID = 0;
+                int.TryParse(subMenuElement.GetAttribute("ResourceID"), out resourceID);
+                (submenu as IMenuCommand).ResourceID = resourceID;
+                int cType = 0;
+                int.TryParse(subMenuElement.GetAttribute("CommandType"), out cType);
+                if (cType == (int)CommandID.Separator)
                 {
-                    //菜单位置
-                    int position = 0;
-                    int.TryParse(subMenuElement.GetAttribute("MenuPosition"), out position);
-                    (submenu as IMenuCommand).MenuPosition = position;
-                    (submenu as ISharePersistObj).Name = subMenuElement.GetAttribute("Name");
-                    int resourceID = 0;
-                    int.TryParse(subMenuElement.GetAttribute("ResourceID"), out resourceID);
-                    (submenu as IMenuCommand).ResourceID = resourceID;
-                    int cType = 0;
-                    int.TryParse(subMenuElement.GetAttribute("CommandType"), out cType);
-                    if (cType == (int)CommandID.Separator)
-                    {
-                        (submenu as ISharePersistObj).Name = " ";
-                    }
-                    (submenu as IMenuCommand).CommandType = cType;
-                    (submenu as IMenuCommand).CommandID = new Guid(menutype);
-                    if (submenu is IMenuCommandView && string.IsNullOrEmpty(subMenuElement.GetAttribute("MenuViewGuid")) == false)
-                    {
-                        (submenu as IMenuCommandView).TheViewGuid = new Guid(subMenuElement.GetAttribute("MenuViewGuid"));
-                    }
-                    if (submenu is MenuCommandEdit && string.IsNullOrEmpty(subMenuElement.GetAttribute("MenuViewGuid")) == false)
-                    {
-                        (submenu as IMenuCommandView).TheViewGuid = new Guid(subMenuElement.GetAttribute("MenuViewGuid"));
-                    }
-                    if (submenu is INewCommand)
-                    {
-                        Guid DialogInfo = new Guid(subMenuElement.GetAttribute("MenuViewGuid"));
-                        (submenu as INewCommand).SetNewCommandInfo(
-                            DialogInfo,
-                            Type.GetTypeFromProgID(subMenuElement.GetAttribute("NewObjectTypeFactoryProgID")).GUID,
-                            Type.GetTypeFromProgID(subMenuElement.GetAttribute("NewObjectTypeProgID")).GUID);
-                    }
+                    (submenu as ISharePersistObj).Name = " ";
+                }
+                (submenu as IMenuCommand).CommandType = cType;
+                (submenu as IMenuCommand).CommandID = new Guid(menutype);
+                if (submenu is IMenuCommandView && string.IsNullOrEmpty(subMenuElement.GetAttribute("MenuViewGuid")) == false)
+                {
+                    (submenu as IMenuCommandView).TheViewGuid = new Guid(subMenuElement.GetAttribute("MenuViewGuid"));
+                }
+                if (submenu is MenuCommandEdit && string.IsNullOrEmpty(subMenuElement.GetAttribute("MenuViewGuid")) == false)
+                {
+                    (submenu as IMenuCommandView).TheViewGuid = new Guid(subMenuElement.GetAttribute("MenuViewGuid"));
+                }
+                if (submenu is INewCommand)
+                {
+                    Guid DialogInfo = new Guid(subMenuElement.GetAttribute("MenuViewGuid"));
+                    (submenu as INewCommand).SetNewCommandInfo(
+                        DialogInfo,
+                        Type.GetTypeFromProgID(subMenuElement.GetAttribute("NewObjectTypeFactoryProgID")).GUID,
+                        Type.GetTypeFromProgID(subMenuElement.GetAttribute("NewObjectTypeProgID")).GUID);
+                }
 
-                    (submenu as ISharePersistObj).Update();
-                }
-                catch (Exception)
-                {
-                    throw;
-                }
+                (submenu as ISharePersistObj).Update();
             }
         }
 
